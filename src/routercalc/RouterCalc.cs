@@ -132,9 +132,9 @@ namespace Dbasic
 
 				cPPC="true";
 
-				if(b4pdir.StartsWith("file:\\"))
+				if(b4pdir.StartsWith("file:\\") || b4pdir.StartsWith("file:/"))
 				{
-					b4pdir=b4pdir.Remove(0,6);				
+					b4pdir=b4pdir.Remove(0,b4pdir.StartsWith("file:/") ? 5 : 6);				
 
 					if(System.Environment.OSVersion.Platform!=PlatformID.WinCE) cPPC="false";	
 				}

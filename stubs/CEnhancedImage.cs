@@ -1,0 +1,57 @@
+// Stands in for the Basic4ppc runtime (Dbasic.EnhancedControls): an image of the program, its picture centred or stretched (MyImageMode).
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+
+namespace Dbasic.EnhancedControls
+{
+	public class CEnhancedImage : Control, IEnhancedControl, IImage
+	{
+		protected b4p b4p;
+		protected ImageAttributes attributes = new ImageAttributes();
+		private Bitmap bitmap;
+		public string name;
+		public string MyImageMode = "cCenterImage";
+
+		public CEnhancedImage(b4p b4p)
+		{
+			this.b4p = b4p;
+			DoubleBuffered = true;
+		}
+
+		public string propName
+		{
+			get { return name; }
+		}
+
+		public Bitmap MyBitmap
+		{
+			get { return bitmap; }
+			set
+			{
+				bitmap = value;
+				Invalidate();
+			}
+		}
+
+		public void AddEvents()
+		{
+			b4p.CEnhancedObject.AddEvents(this, name);
+		}
+
+		public void AddRunTimeEvent(string eventName, string subName)
+		{
+			b4p.CEnhancedObject.AddRunTimeEvent(this, name, eventName, subName);
+		}
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			if (bitmap != null)
+			{
+				Rectangle place = MyImageMode == "cStretchImage" ? ClientRectangle : new Rectangle((Width - bitmap.Width) / 2, (Height - bitmap.Height) / 2, bitmap.Width, bitmap.Height);
+				e.Graphics.DrawImage(bitmap, place, 0, 0, bitmap.Width, bitmap.Height, GraphicsUnit.Pixel, attributes);
+			}
+			base.OnPaint(e);
+		}
+	}
+}
