@@ -1,0 +1,53 @@
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace RouterCalc.Tests
+{
+	//Job 7: Меню → Скин, with a second skin beside the shipped one.
+	public class SkinTests : Calc
+	{
+		[Fact]
+		public void AChosenSkinIsAppliedAtOnceAndKeptForTheNextStart()
+		{
+			AddSkin("blue", "Blue keys", "255,0,0", "0,0,255", "m=White", "m_p=White", "f=White", "f_p=White", "7=Blue");
+			Run(p =>
+			{
+				Tap(p, "_msett");
+				ComboBox list = (ComboBox)Control(p, "_selskin");
+				Assert.Equal(new[] { "blue", "standart" }, list.Items.Cast<string>());
+				Assert.Equal("Blue keys", ((Control)Control(p, "_textskin")).Text);
+				list.SelectedIndex = 1;
+				Assert.Equal("Стандартный скин Easy Calc", ((Control)Control(p, "_textskin")).Text);
+				list.SelectedIndex = 0;
+				Tap(p, "_bsettok");
+				Assert.False(((Control)Control(p, "_psett")).Visible);
+				Assert.Equal(Color.Blue.ToArgb(), ((Control)Control(p, "_text")).ForeColor.ToArgb());
+				Assert.Equal(Color.Red.ToArgb(), ((Control)Control(p, "_lmem")).ForeColor.ToArgb());
+				Assert.Equal(Color.Blue.ToArgb(), Picture(p, "_b7").ToArgb());
+			});
+			Assert.Equal("blue", File.ReadAllText(Path.Combine(Folder, "sett.cfg")).Trim());
+			Run(p => Assert.Equal(Color.Blue.ToArgb(), ((Control)Control(p, "_text")).ForeColor.ToArgb()));
+		}
+
+		[Fact]
+		public void CancelChangesNothingAndThePanelOpensAgain()
+		{
+			AddSkin("blue", "Blue keys", "255,0,0", "0,0,255", "m=White", "m_p=White", "f=White", "f_p=White");
+			Run(p =>
+			{
+				Tap(p, "_msett", "_bsettcancel");
+				Assert.False(((Control)Control(p, "_psett")).Visible);
+				Tap(p, "_msett");
+				Assert.True(((Control)Control(p, "_psett")).Visible);
+				Assert.Equal(2, ((ComboBox)Control(p, "_selskin")).Items.Count);
+				Assert.Equal("Blue keys", ((Control)Control(p, "_textskin")).Text);
+				Tap(p, "_bsettcancel");
+				Assert.Equal(Color.Black.ToArgb(), ((Control)Control(p, "_text")).ForeColor.ToArgb());
+			});
+			Assert.Equal("standart", File.ReadAllText(Path.Combine(Folder, "sett.cfg")).Trim());
+		}
+	}
+}
