@@ -1,14 +1,12 @@
 // Stands in for the Basic4ppc runtime (Dbasic.EnhancedControls): an image of the program, its picture centred or stretched (MyImageMode).
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.Windows.Forms;
 
 namespace Dbasic.EnhancedControls
 {
 	public class CEnhancedImage : Control, IEnhancedControl, IImage
 	{
-		protected b4p b4p;
-		protected ImageAttributes attributes = new ImageAttributes();
+		private b4p b4p;
 		private Bitmap bitmap;
 		public string name;
 		public string MyImageMode = "cCenterImage";
@@ -16,7 +14,6 @@ namespace Dbasic.EnhancedControls
 		public CEnhancedImage(b4p b4p)
 		{
 			this.b4p = b4p;
-			DoubleBuffered = true;
 		}
 
 		public string propName
@@ -49,7 +46,7 @@ namespace Dbasic.EnhancedControls
 			if (bitmap != null)
 			{
 				Rectangle place = MyImageMode == "cStretchImage" ? ClientRectangle : new Rectangle((Width - bitmap.Width) / 2, (Height - bitmap.Height) / 2, bitmap.Width, bitmap.Height);
-				e.Graphics.DrawImage(bitmap, place, 0, 0, bitmap.Width, bitmap.Height, GraphicsUnit.Pixel, attributes);
+				e.Graphics.DrawImage(bitmap, place);
 			}
 			base.OnPaint(e);
 		}

@@ -19,15 +19,7 @@ namespace Dbasic.EnhancedControls
 			set { MyImageMode = value; }
 		}
 
-		//draws the colour b4p.transColor of the picture as transparent.
-		public bool Transparent
-		{
-			set
-			{
-				if (value) attributes.SetColorKey(b4p.transColor, b4p.transColor);
-				else attributes.ClearColorKey();
-			}
-		}
+		public bool Transparent;
 
 		protected override void OnMouseDown(MouseEventArgs e)
 		{

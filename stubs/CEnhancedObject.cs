@@ -31,7 +31,7 @@ namespace Dbasic.EnhancedControls
 		public void AddRunTimeEvent(object control, string name, string eventName, string subName)
 		{
 			EventInfo e = control.GetType().GetEvent(eventName, BindingFlags.IgnoreCase | BindingFlags.Public | BindingFlags.Instance);
-			EventHandler run = delegate(object o, EventArgs a) { runSub(o, name, subName.ToLower()); };
+			EventHandler run = delegate(object o, EventArgs a) { runSub(o, name, subName); };
 			e.AddEventHandler(control, Delegate.CreateDelegate(e.EventHandlerType, run.Target, run.Method));
 		}
 

@@ -2,7 +2,6 @@
 using System.Collections;
 using System.Drawing;
 using System.IO;
-using System.Windows.Forms;
 
 namespace Dbasic
 {
@@ -36,13 +35,11 @@ namespace Dbasic
 			return files.Length;
 		}
 
-		//the names of the controls built (those on formName, or all for ""), without the leading "_".
+		//the names of the controls built, without the leading "_". The program asks only for all of them ("").
 		public string[] GetControls(string formName)
 		{
 			ArrayList names = new ArrayList();
-			foreach (DictionaryEntry c in b4p.htControls)
-				if (formName == "" || c.Value is Control && ((Control)c.Value).FindForm() == b4p.htControls["_" + formName.ToLower()])
-					names.Add(((string)c.Key).Substring(1));
+			foreach (string name in b4p.htControls.Keys) names.Add(name.Substring(1));
 			return (string[])names.ToArray(typeof(string));
 		}
 
