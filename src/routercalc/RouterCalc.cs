@@ -588,7 +588,7 @@ namespace Dbasic
 			{
 			if(CompareEqual(var_z,""))
 			{
-			if(CompareEqual(var_minn,"+"))
+			if(!var_t1.StartsWith("-"))
 			{
 			var_minn="-";
 			_text.Text="-"+_text.Text;
@@ -603,7 +603,7 @@ namespace Dbasic
 			}
 			else
 			{
-			if(CompareEqual(var_minn,"+"))
+			if(!var_t2.StartsWith("-"))
 			{
 			var_minn="-";
 			_text.Text="-"+_text.Text;

@@ -24,6 +24,8 @@ namespace RouterCalc.Tests
 				Tap(p, "_bc");
 				Assert.Equal("", Display(p));
 				Assert.Equal("", ((Control)Control(p, "_lzn")).Text);
+				Tap(p, "_b3", "_bpm");
+				Assert.Equal("-3", Display(p));
 			});
 		}
 
