@@ -191,7 +191,7 @@ namespace Dbasic
 				{
 					quitFlag=true;
 
-					if (mainForm!=null) mainForm.Close();	
+					if (mainForm!=null) mainForm.Close(); else CloseProgram();	
 
 					return true;
 				}

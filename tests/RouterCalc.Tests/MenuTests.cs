@@ -38,6 +38,11 @@ namespace RouterCalc.Tests
 				Assert.True(p.quitFlag);
 			});
 			Assert.StartsWith("Basic4ppc: An error occurred on sub _bm_buttondown.", Messages.Single());
+			File.WriteAllText(Path.Combine(Folder, "skins", "broken.skn"), "No display colour#\n0,0,0#\n");
+			Messages.Clear();
+			Dbasic.b4p program = Run(p => Assert.Fail("the window came up"));
+			Assert.StartsWith("Basic4ppc: An error occurred on sub _setskin.", Messages.Single());
+			Assert.Null(program.shownForm);
 		}
 	}
 }
