@@ -392,6 +392,11 @@ namespace Dbasic
 			}
 			catch(Exception ex)
 			{
+			if(htStreams.Contains("c"))
+			{
+			((IStream)htStreams["c"]).Close();
+			htStreams.Remove("c");
+			}
 			ShowError(ex,"_selskin_selectionchanged");return "";
 			}
 		}
@@ -578,6 +583,11 @@ namespace Dbasic
 			}
 			catch(Exception ex)
 			{
+			if(htStreams.Contains("c"))
+			{
+			((IStream)htStreams["c"]).Close();
+			htStreams.Remove("c");
+			}
 			ShowError(ex,"_setskin");return "";
 			}
 		}

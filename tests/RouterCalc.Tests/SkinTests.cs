@@ -33,6 +33,25 @@ namespace RouterCalc.Tests
 		}
 
 		[Fact]
+		public void ASkinThatFailsToReadLeavesTheOthersChoosable()
+		{
+			AddSkin("torn", "", "0,0,0", "0,0,0", "m=White", "m_p=White", "f=White", "f_p=White");
+			File.WriteAllText(Path.Combine(Folder, "skins", "torn.skn"), "No hash, no display colour\n0,0,0#\n");
+			File.WriteAllText(Path.Combine(Folder, "sett.cfg"), "torn\n");
+			Answer = DialogResult.Yes;
+			Run(p =>
+			{
+				Tap(p, "_msett");
+				Assert.Equal("Стандартный скин Easy Calc", ((Control)Control(p, "_textskin")).Text);
+				((ComboBox)Control(p, "_selskin")).SelectedIndex = 1;
+				((ComboBox)Control(p, "_selskin")).SelectedIndex = 0;
+				Tap(p, "_bsettok");
+			});
+			Assert.Equal(new[] { "Basic4ppc: An error occurred on sub _setskin.", "Basic4ppc: An error occurred on sub _selskin_selectionchanged." }, Messages.Select(m => m.Split('\r')[0]));
+			Assert.Equal("standart", File.ReadAllText(Path.Combine(Folder, "sett.cfg")).Trim());
+		}
+
+		[Fact]
 		public void CancelChangesNothingAndThePanelOpensAgain()
 		{
 			AddSkin("blue", "Blue keys", "255,0,0", "0,0,255", "m=White", "m_p=White", "f=White", "f_p=White");
