@@ -5,7 +5,7 @@ using Xunit;
 
 namespace RouterCalc.Tests
 {
-	//Jobs 2 to 6: the keys, as the mouse taps them.
+	//The keys, as the mouse taps them: entry, arithmetic, memory, copy and the pressed look.
 	public class KeypadTests : Calc
 	{
 		[Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace RouterCalc.Tests
 {
-	//Jobs 8 and 9, and the error rule under every sub.
+	//О программе and Выход, and the error rule under every sub.
 	public class MenuTests : Calc
 	{
 		[Fact]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace RouterCalc.Tests
 {
-	//Job 7: Меню → Скин, with a second skin beside the shipped one.
+	//Меню → Скин, with a second skin beside the shipped one.
 	public class SkinTests : Calc
 	{
 		[Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace RouterCalc.Tests
 {
-	//Job 1. The tests run on a 1024x768 screen (README.md).
+	//Starting the program. The tests run on a 1024x768 screen (README.md).
 	public class StartTests : Calc
 	{
 		[Fact]
@@ -33,7 +33,7 @@ namespace RouterCalc.Tests
 		public void ASkinWithNoFolderEndsTheProgram()
 		{
 			File.WriteAllText(Path.Combine(Folder, "sett.cfg"), "nosuch\n");
-			Dbasic.b4p program = Run(p => Assert.True(false, "the window came up"));
+			Dbasic.b4p program = Run(p => Assert.Fail("the window came up"));
 			Assert.Equal(new[] { ": Скин ненайден!" }, Messages);
 			Assert.True(program.quitFlag);
 			Assert.Null(program.shownForm);
