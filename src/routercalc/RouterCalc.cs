@@ -541,7 +541,7 @@ namespace Dbasic
 			{
 			case("ImageButton"):
 			case("Image"):
-			if(System.IO.File.Exists(System.IO.Path.Combine (b4pdir,var_skinname+"\\"+((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_t=="" ? 0 : Int32.Parse(var_t))].ToLower(cul)]).propName.Substring(1, ((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_t=="" ? 0 : Int32.Parse(var_t))].ToLower(cul)]).propName.Length-1).Remove(0,1)+".png")).ToString(cul).ToLower(cul).ToLower(cul)=="true")
+			if(System.IO.File.Exists(System.IO.Path.Combine (b4pdir,var_skinname+"\\"+((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_t=="" ? 0 : Int32.Parse(var_t))].ToLower(cul)]).propName.Substring(1, ((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_t=="" ? 0 : Int32.Parse(var_t))].ToLower(cul)]).propName.Length-1).Remove(0,1)+".png")).ToString(cul).ToLower(cul)=="true")
 			{
 			((IImage)htControls["_"+((string[])var_controls)[(var_t=="" ? 0 : Int32.Parse(var_t))].ToLower(cul)]).MyBitmap=Other.GetBitmapFromString(var_skinname+"\\"+((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_t=="" ? 0 : Int32.Parse(var_t))].ToLower(cul)]).propName.Substring(1, ((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_t=="" ? 0 : Int32.Parse(var_t))].ToLower(cul)]).propName.Length-1).Remove(0,1)+".png");
 			}
@@ -549,7 +549,7 @@ namespace Dbasic
 			}
 			}
 			var_controls=new string[0] { };
-			if(System.IO.File.Exists(System.IO.Path.Combine (b4pdir,var_skinname+"\\background.png")).ToString(cul).ToLower(cul).ToLower(cul)=="true")
+			if(System.IO.File.Exists(System.IO.Path.Combine (b4pdir,var_skinname+"\\background.png")).ToString(cul).ToLower(cul)=="true")
 			{
 			_main.MyBitmap=Other.GetBitmapFromString(var_skinname+"\\background.png");
 			}
@@ -955,7 +955,7 @@ namespace Dbasic
 			double loopEnd, loopValue;
 			_setskin();
 			htControls.Remove("_flib");
-			_flib=new FormLib.FormLib((System.Windows.Forms.Form)(object)CEnhancedObject.GetControlStringOrRef("main"),this);
+			_flib=new FormLib.FormLib((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main"),this);
 			htControls.Add("_flib",_flib);
 			if(!CEnhancedObject.htShemotAzamim.Contains(_flib))CEnhancedObject.htShemotAzamim.Add(_flib,"_flib");
 			for(var_v="0",loopEnd=9, loopValue=Double.Parse(var_v, cul);loopValue<=loopEnd;loopValue+=1,var_v=loopValue.ToString(cul))
@@ -996,10 +996,10 @@ namespace Dbasic
 			case("ImageButton"):
 			case("CheckBox"):
 			case("Image"):
-			((System.Windows.Forms.Control)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Left=(int)(2*((System.Windows.Forms.Control)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Left);
-			((System.Windows.Forms.Control)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Top=(int)(2*((System.Windows.Forms.Control)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Top);
-			((System.Windows.Forms.Control)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Height=(int)(2*((System.Windows.Forms.Control)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Height);
-			((System.Windows.Forms.Control)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Width=(int)(2*((System.Windows.Forms.Control)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Width);
+			((System.Windows.Forms.Control)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Left=2*((System.Windows.Forms.Control)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Left;
+			((System.Windows.Forms.Control)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Top=2*((System.Windows.Forms.Control)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Top;
+			((System.Windows.Forms.Control)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Height=2*((System.Windows.Forms.Control)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Height;
+			((System.Windows.Forms.Control)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Width=2*((System.Windows.Forms.Control)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Width;
 			break;
 			}
 			}
@@ -1013,7 +1013,7 @@ namespace Dbasic
 			switch(Other.ControlType(((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))] == null ? "" : ((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))]))
 			{
 			case("ImageButton"):
-			((System.Windows.Forms.Control)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Top=(int)(20+((System.Windows.Forms.Control)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Top);
+			((System.Windows.Forms.Control)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Top=20+((System.Windows.Forms.Control)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Top;
 			break;
 			}
 			}
@@ -1086,10 +1086,10 @@ namespace Dbasic
 		{
 			try
 			{
-			var_skinname=b4pdir+"\\skins\\"+_selskin.Items[(int)Double.Parse(_selskin.SelectedIndex.ToString(cul), cul)].ToString();
+			var_skinname=b4pdir+"\\skins\\"+_selskin.Items[_selskin.SelectedIndex].ToString();
 			_psett.Visible=Boolean.Parse("false".ToLower(cul));
 			htStreams.Add ("c", new CStreamWriter (System.IO.Path.Combine (b4pdir,b4pdir+"\\sett.cfg"), false, System.Text.Encoding.UTF8));
-			((System.IO.StreamWriter)htStreams["c"]).WriteLine(_selskin.Items[(int)Double.Parse(_selskin.SelectedIndex.ToString(cul), cul)].ToString());
+			((System.IO.StreamWriter)htStreams["c"]).WriteLine(_selskin.Items[_selskin.SelectedIndex].ToString());
 			if(htStreams.Contains("c"))
 			{
 			((IStream)htStreams["c"]).Close();
@@ -1172,7 +1172,7 @@ namespace Dbasic
 			}
 			if(CompareEqual(var_z,""))
 			{
-			var_t1=var_t1.Remove((int)(var_t1.Length-1),1);
+			var_t1=var_t1.Remove(var_t1.Length-1,1);
 			}
 			else
 			{
@@ -1180,9 +1180,9 @@ namespace Dbasic
 			{
 			return("");
 			}
-			var_t2=var_t2.Remove((int)(var_t2.Length-1),1);
+			var_t2=var_t2.Remove(var_t2.Length-1,1);
 			}
-			_text.Text=_text.Text.Remove((int)(_text.Text.Length-1),1);
+			_text.Text=_text.Text.Remove(_text.Text.Length-1,1);
 			return("");
 			}
 			catch(Exception ex)
