@@ -277,7 +277,7 @@ namespace Dbasic
 			if(CompareEqual(var_m,"0"))
 			{
 			var_m="1";
-			_panm.Visible=Boolean.Parse("true".ToLower(cul));
+			_panm.Visible=true;
 			_panm.BringToFront();
 			_bm.BringToFront();
 			_bm.MyBitmap=Other.GetBitmapFromString(var_skinname+"\\m_p.png");
@@ -288,7 +288,7 @@ namespace Dbasic
 			else
 			{
 			var_m="0";
-			_panm.Visible=Boolean.Parse("false".ToLower(cul));
+			_panm.Visible=false;
 			_bm.MyBitmap=Other.GetBitmapFromString(var_skinname+"\\m.png");
 			for(var_i="4",loopEnd=9, loopValue=Double.Parse(var_i, cul);loopValue<=loopEnd;loopValue+=1,var_i=loopValue.ToString(cul))
 			{
@@ -310,7 +310,7 @@ namespace Dbasic
 			{
 			double loopEnd, loopValue;
 			var_m="0";
-			_panm.Visible=Boolean.Parse("false".ToLower(cul));
+			_panm.Visible=false;
 			_bm.MyBitmap=Other.GetBitmapFromString(var_skinname+"\\m.png");
 			for(var_i="4",loopEnd=9, loopValue=Double.Parse(var_i, cul);loopValue<=loopEnd;loopValue+=1,var_i=loopValue.ToString(cul))
 			{
@@ -343,7 +343,7 @@ namespace Dbasic
 			if(CompareEqual(var_f,"0"))
 			{
 			var_f="1";
-			_panf.Visible=Boolean.Parse("true".ToLower(cul));
+			_panf.Visible=true;
 			_panf.BringToFront();
 			_bf.BringToFront();
 			_bf.MyBitmap=Other.GetBitmapFromString(var_skinname+"\\f_p.png");
@@ -357,7 +357,7 @@ namespace Dbasic
 			else
 			{
 			var_f="0";
-			_panf.Visible=Boolean.Parse("false".ToLower(cul));
+			_panf.Visible=false;
 			_bf.MyBitmap=Other.GetBitmapFromString(var_skinname+"\\f.png");
 			for(var_i="4",loopEnd=9, loopValue=Double.Parse(var_i, cul);loopValue<=loopEnd;loopValue+=1,var_i=loopValue.ToString(cul))
 			{
@@ -418,7 +418,7 @@ namespace Dbasic
 		{
 			try
 			{
-			if((System.IO.File.Exists(System.IO.Path.Combine(b4pdir,var_skinname+"\\"+((IEnhancedControl)htControls[sender]).propName.Substring(1, ((IEnhancedControl)htControls[sender]).propName.Length-1).Remove(0,1)+"_p.png")).ToString(cul).ToLower(cul))=="true")
+			if(System.IO.File.Exists(System.IO.Path.Combine(b4pdir,var_skinname+"\\"+((IEnhancedControl)htControls[sender]).propName.Substring(1, ((IEnhancedControl)htControls[sender]).propName.Length-1).Remove(0,1)+"_p.png")))
 			{
 			((IImage)htControls[sender]).MyBitmap=Other.GetBitmapFromString(var_skinname+"\\"+((IEnhancedControl)htControls[sender]).propName.Substring(1, ((IEnhancedControl)htControls[sender]).propName.Length-1).Remove(0,1)+".png");
 			}
@@ -483,7 +483,7 @@ namespace Dbasic
 			_selskin.Items.Add(Other.SubString(var_name,0, var_name.IndexOf(".",0)));
 			}
 			_selskin.SelectedIndex=0;
-			_psett.Visible=Boolean.Parse("true".ToLower(cul));
+			_psett.Visible=true;
 			_psett.BringToFront();
 			return("");
 			}
@@ -507,7 +507,7 @@ namespace Dbasic
 			try
 			{
 			double loopEnd, loopValue;
-			if(System.IO.File.Exists(System.IO.Path.Combine(b4pdir,b4pdir+"\\sett.cfg")).ToString(cul).ToLower(cul)=="false")
+			if(!System.IO.File.Exists(System.IO.Path.Combine(b4pdir,b4pdir+"\\sett.cfg")))
 			{
 			htStreams.Add ("c", new CStreamWriter (System.IO.Path.Combine(b4pdir,b4pdir+"\\sett.cfg"), false, System.Text.Encoding.UTF8));
 			((System.IO.StreamWriter) htStreams["c"]).WriteLine("standart");
@@ -526,7 +526,7 @@ namespace Dbasic
 			htStreams.Remove("c");
 			System.GC.Collect();
 			}
-			if(System.IO.Directory.Exists(System.IO.Path.Combine (b4pdir,var_skinname)).ToString(cul).ToLower(cul)=="false")
+			if(!System.IO.Directory.Exists(System.IO.Path.Combine (b4pdir,var_skinname)))
 			{
 			MessageBox.Show("Скин ненайден!","",MessageBoxButtons.OK,MessageBoxIcon.Error,MessageBoxDefaultButton.Button1);
 			if(mainForm!=null) mainForm.Close(); else CloseProgram();
@@ -541,7 +541,7 @@ namespace Dbasic
 			{
 			case("ImageButton"):
 			case("Image"):
-			if(System.IO.File.Exists(System.IO.Path.Combine (b4pdir,var_skinname+"\\"+((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_t=="" ? 0 : Int32.Parse(var_t))].ToLower(cul)]).propName.Substring(1, ((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_t=="" ? 0 : Int32.Parse(var_t))].ToLower(cul)]).propName.Length-1).Remove(0,1)+".png")).ToString(cul).ToLower(cul)=="true")
+			if(System.IO.File.Exists(System.IO.Path.Combine (b4pdir,var_skinname+"\\"+((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_t=="" ? 0 : Int32.Parse(var_t))].ToLower(cul)]).propName.Substring(1, ((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_t=="" ? 0 : Int32.Parse(var_t))].ToLower(cul)]).propName.Length-1).Remove(0,1)+".png")))
 			{
 			((IImage)htControls["_"+((string[])var_controls)[(var_t=="" ? 0 : Int32.Parse(var_t))].ToLower(cul)]).MyBitmap=Other.GetBitmapFromString(var_skinname+"\\"+((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_t=="" ? 0 : Int32.Parse(var_t))].ToLower(cul)]).propName.Substring(1, ((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_t=="" ? 0 : Int32.Parse(var_t))].ToLower(cul)]).propName.Length-1).Remove(0,1)+".png");
 			}
@@ -549,7 +549,7 @@ namespace Dbasic
 			}
 			}
 			var_controls=new string[0] { };
-			if(System.IO.File.Exists(System.IO.Path.Combine (b4pdir,var_skinname+"\\background.png")).ToString(cul).ToLower(cul)=="true")
+			if(System.IO.File.Exists(System.IO.Path.Combine (b4pdir,var_skinname+"\\background.png")))
 			{
 			_main.MyBitmap=Other.GetBitmapFromString(var_skinname+"\\background.png");
 			}
@@ -665,7 +665,7 @@ namespace Dbasic
 			}
 			var_f="0";
 			_bf.MyBitmap=Other.GetBitmapFromString(var_skinname+"\\f.png");
-			_panf.Visible=Boolean.Parse("false".ToLower(cul));
+			_panf.Visible=false;
 			for(var_i="4",loopEnd=9, loopValue=Double.Parse(var_i, cul);loopValue<=loopEnd;loopValue+=1,var_i=loopValue.ToString(cul))
 			{
 			((System.Windows.Forms.Control)htControls["_"+("b"+var_i).ToLower(cul)]).BringToFront();
@@ -765,7 +765,7 @@ namespace Dbasic
 		{
 			try
 			{
-			if((System.IO.File.Exists(System.IO.Path.Combine (b4pdir,var_skinname+"\\"+((IEnhancedControl)htControls[sender]).propName.Substring(1, ((IEnhancedControl)htControls[sender]).propName.Length-1).Remove(0,1)+"_p.png")).ToString(cul).ToLower(cul))=="true")
+			if(System.IO.File.Exists(System.IO.Path.Combine (b4pdir,var_skinname+"\\"+((IEnhancedControl)htControls[sender]).propName.Substring(1, ((IEnhancedControl)htControls[sender]).propName.Length-1).Remove(0,1)+"_p.png")))
 			{
 			((IImage)htControls[sender]).MyBitmap=Other.GetBitmapFromString(var_skinname+"\\"+((IEnhancedControl)htControls[sender]).propName.Substring(1, ((IEnhancedControl)htControls[sender]).propName.Length-1).Remove(0,1)+"_p.png");
 			}
@@ -816,7 +816,7 @@ namespace Dbasic
 			}
 			var_f="0";
 			_bf.MyBitmap=Other.GetBitmapFromString(var_skinname+"\\f.png");
-			_panf.Visible=Boolean.Parse("false".ToLower(cul));
+			_panf.Visible=false;
 			for(var_i="4",loopEnd=9, loopValue=Double.Parse(var_i, cul);loopValue<=loopEnd;loopValue+=1,var_i=loopValue.ToString(cul))
 			{
 			((System.Windows.Forms.Control)htControls["_"+("b"+var_i).ToLower(cul)]).BringToFront();
@@ -836,7 +836,7 @@ namespace Dbasic
 			{
 			double loopEnd, loopValue;
 			var_m="0";
-			_panm.Visible=Boolean.Parse("false".ToLower(cul));
+			_panm.Visible=false;
 			_bm.MyBitmap=Other.GetBitmapFromString(var_skinname+"\\m.png");
 			for(var_i="4",loopEnd=9, loopValue=Double.Parse(var_i, cul);loopValue<=loopEnd;loopValue+=1,var_i=loopValue.ToString(cul))
 			{
@@ -857,7 +857,7 @@ namespace Dbasic
 			{
 			var_mem=var_rez;
 			}
-			_lmem.Visible=Boolean.Parse("true".ToLower(cul));
+			_lmem.Visible=true;
 			return("");
 			}
 			catch(Exception ex)
@@ -889,7 +889,7 @@ namespace Dbasic
 			_text.Text="error";
 			var_f="0";
 			_bf.MyBitmap=Other.GetBitmapFromString(var_skinname+"\\f.png");
-			_panf.Visible=Boolean.Parse("false".ToLower(cul));
+			_panf.Visible=false;
 			for(var_i="4",loopEnd=9, loopValue=Double.Parse(var_i, cul);loopValue<=loopEnd;loopValue+=1,var_i=loopValue.ToString(cul))
 			{
 			((System.Windows.Forms.Control)htControls["_"+("b"+var_i).ToLower(cul)]).BringToFront();
@@ -928,7 +928,7 @@ namespace Dbasic
 			_lzn.Text=var_z;
 			var_f="0";
 			_bf.MyBitmap=Other.GetBitmapFromString(var_skinname+"\\f.png");
-			_panf.Visible=Boolean.Parse("false".ToLower(cul));
+			_panf.Visible=false;
 			for(var_i="4",loopEnd=9, loopValue=Double.Parse(var_i, cul);loopValue<=loopEnd;loopValue+=1,var_i=loopValue.ToString(cul))
 			{
 			((System.Windows.Forms.Control)htControls["_"+("b"+var_i).ToLower(cul)]).BringToFront();
@@ -960,7 +960,7 @@ namespace Dbasic
 			if(!CEnhancedObject.htShemotAzamim.Contains(_flib))CEnhancedObject.htShemotAzamim.Add(_flib,"_flib");
 			for(var_v="0",loopEnd=9, loopValue=Double.Parse(var_v, cul);loopValue<=loopEnd;loopValue+=1,var_v=loopValue.ToString(cul))
 			{
-			AddRuntimeEvent("_"+("b"+var_v).ToLower(cul),"click","_"+"butnum_buttondown".ToLower(cul));
+			AddRuntimeEvent("_"+("b"+var_v).ToLower(cul),"click","_butnum_buttondown");
 			}
 			var_controls=Other.GetControls("");
 			for(var_v="0",loopEnd=((System.Array)var_controls).GetLength(0)-1, loopValue=Double.Parse(var_v, cul);loopValue<=loopEnd;loopValue+=1,var_v=loopValue.ToString(cul))
@@ -968,10 +968,10 @@ namespace Dbasic
 			switch(Other.ControlType(((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))] == null ? "" : ((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))]))
 			{
 			case("ImageButton"):
-			if(((IEnabled)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Enabled.ToString(cul).ToLower(cul)=="true" && ((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).propName.Substring(1, ((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).propName.Length-1)!="bm" && ((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).propName.Substring(1, ((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).propName.Length-1)!="bf")
+			if(((IEnabled)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).Enabled && ((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).propName.Substring(1, ((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).propName.Length-1)!="bm" && ((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).propName.Substring(1, ((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).propName.Length-1)!="bf")
 			{
-			AddRuntimeEvent(("_"+((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).propName.Substring(1, ((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).propName.Length-1)).ToLower(cul),"buttondown","_"+"allbut_down".ToLower(cul));
-			AddRuntimeEvent(("_"+((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).propName.Substring(1, ((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).propName.Length-1)).ToLower(cul),"buttonup","_"+"allbut_up".ToLower(cul));
+			AddRuntimeEvent(("_"+((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).propName.Substring(1, ((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).propName.Length-1)).ToLower(cul),"buttondown","_allbut_down");
+			AddRuntimeEvent(("_"+((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).propName.Substring(1, ((IEnhancedControl)htControls["_"+((string[])var_controls)[(var_v=="" ? 0 : Int32.Parse(var_v))].ToLower(cul)]).propName.Length-1)).ToLower(cul),"buttonup","_allbut_up");
 			}
 			break;
 			}
@@ -1024,7 +1024,7 @@ namespace Dbasic
 			htControls.Add("_hw",_hw);
 			if(!CEnhancedObject.htShemotAzamim.Contains(_hw))CEnhancedObject.htShemotAzamim.Add(_hw,"_hw");
 			_main.show();
-			_flib.MinimizeBox=Boolean.Parse("true".ToLower(cul));
+			_flib.MinimizeBox=true;
 			return("");
 			}
 			catch(Exception ex)
@@ -1040,13 +1040,13 @@ namespace Dbasic
 			{
 			double loopEnd, loopValue;
 			var_m="0";
-			_panm.Visible=Boolean.Parse("false".ToLower(cul));
+			_panm.Visible=false;
 			_bm.MyBitmap=Other.GetBitmapFromString(var_skinname+"\\m.png");
 			for(var_i="4",loopEnd=9, loopValue=Double.Parse(var_i, cul);loopValue<=loopEnd;loopValue+=1,var_i=loopValue.ToString(cul))
 			{
 			((System.Windows.Forms.Control)htControls["_"+("b"+var_i).ToLower(cul)]).BringToFront();
 			}
-			_lmem.Visible=Boolean.Parse("false".ToLower(cul));
+			_lmem.Visible=false;
 			var_mem="";
 			return("");
 			}
@@ -1073,7 +1073,7 @@ namespace Dbasic
 		{
 			try
 			{
-			_psett.Visible=Boolean.Parse("false".ToLower(cul));
+			_psett.Visible=false;
 			return("");
 			}
 			catch(Exception ex)
@@ -1087,7 +1087,7 @@ namespace Dbasic
 			try
 			{
 			var_skinname=b4pdir+"\\skins\\"+_selskin.Items[_selskin.SelectedIndex].ToString();
-			_psett.Visible=Boolean.Parse("false".ToLower(cul));
+			_psett.Visible=false;
 			htStreams.Add ("c", new CStreamWriter (System.IO.Path.Combine (b4pdir,b4pdir+"\\sett.cfg"), false, System.Text.Encoding.UTF8));
 			((System.IO.StreamWriter)htStreams["c"]).WriteLine(_selskin.Items[_selskin.SelectedIndex].ToString());
 			if(htStreams.Contains("c"))
@@ -1148,7 +1148,7 @@ namespace Dbasic
 			}
 			var_f="0";
 			_bf.MyBitmap=Other.GetBitmapFromString(var_skinname+"\\f.png");
-			_panf.Visible=Boolean.Parse("false".ToLower(cul));
+			_panf.Visible=false;
 			for(var_i="4",loopEnd=9, loopValue=Double.Parse(var_i, cul);loopValue<=loopEnd;loopValue+=1,var_i=loopValue.ToString(cul))
 			{
 			((System.Windows.Forms.Control)htControls["_"+("b"+var_i).ToLower(cul)]).BringToFront();
@@ -1222,7 +1222,7 @@ namespace Dbasic
 			}
 			var_f="0";
 			_bf.MyBitmap=Other.GetBitmapFromString(var_skinname+"\\f.png");
-			_panf.Visible=Boolean.Parse("false".ToLower(cul));
+			_panf.Visible=false;
 			for(var_i="4",loopEnd=9, loopValue=Double.Parse(var_i, cul);loopValue<=loopEnd;loopValue+=1,var_i=loopValue.ToString(cul))
 			{
 			((System.Windows.Forms.Control)htControls["_"+("b"+var_i).ToLower(cul)]).BringToFront();
@@ -1303,7 +1303,7 @@ namespace Dbasic
 			}
 			var_f="0";
 			_bf.MyBitmap=Other.GetBitmapFromString(var_skinname+"\\f.png");
-			_panf.Visible=Boolean.Parse("false".ToLower(cul));
+			_panf.Visible=false;
 			for(var_i="4",loopEnd=9, loopValue=Double.Parse(var_i, cul);loopValue<=loopEnd;loopValue+=1,var_i=loopValue.ToString(cul))
 			{
 			((System.Windows.Forms.Control)htControls["_"+("b"+var_i).ToLower(cul)]).BringToFront();
