@@ -434,6 +434,10 @@ namespace Dbasic
 		{
 			try
 			{
+			if((CompareEqual(var_z,"") ? var_t1 : var_t2).Contains("."))
+			{
+			return("");
+			}
 			if(CompareEqual(var_t1,""))
 			{
 			_text.Text="";
@@ -601,7 +605,7 @@ namespace Dbasic
 			if(!var_t1.StartsWith("-"))
 			{
 			var_minn="-";
-			_text.Text="-"+_text.Text;
+			_text.Text="-"+var_t1;
 			var_t1="-"+var_t1;
 			}
 			else
@@ -616,7 +620,7 @@ namespace Dbasic
 			if(!var_t2.StartsWith("-"))
 			{
 			var_minn="-";
-			_text.Text="-"+_text.Text;
+			_text.Text="-"+var_t2;
 			var_t2="-"+var_t2;
 			}
 			else

@@ -13,7 +13,7 @@ namespace RouterCalc.Tests
 		{
 			Run(p =>
 			{
-				Tap(p, "_b1", "_b2", "_bz", "_b5");
+				Tap(p, "_b1", "_b2", "_bz", "_b5", "_bz");
 				Assert.Equal("12.5", Display(p));
 				Tap(p, "_bpm");
 				Assert.Equal("-12.5", Display(p));
@@ -26,6 +26,10 @@ namespace RouterCalc.Tests
 				Assert.Equal("", ((Control)Control(p, "_lzn")).Text);
 				Tap(p, "_b3", "_bpm");
 				Assert.Equal("-3", Display(p));
+				Tap(p, "_bf", "_bplus", "_bpm", "_b4");
+				Assert.Equal("-4", Display(p));
+				Tap(p, "_br");
+				Assert.Equal("-7", Display(p));
 			});
 		}
 
